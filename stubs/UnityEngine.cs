@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: the members src/ calls, a scene and Engine.Step, a frame. No physics or rotation;
-// Resources.Load finds files beside the program.
+// Instantiate copies no children; Resources.Load finds files beside the program.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -50,11 +50,10 @@ public class Object
 
 	public static GameObject Instantiate(GameObject original)
 	{
-		GameObject copy = new(original.name) { activeSelf = original.activeSelf };
+		GameObject copy = new(original.name);
 		copy.transform.localPosition = original.transform.position;
 		copy.components.AddRange(original.components.Skip(1).Select(c => (Component) c.MemberwiseClone()));
 		copy.components.ForEach(c => c.gameObject = copy);
-		original.transform.children.ForEach(c => Instantiate(c.gameObject).transform.SetParent(copy.transform));
 		return copy;
 	}
 }
