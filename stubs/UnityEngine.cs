@@ -179,7 +179,7 @@ public static class Resources
 public class Sprite : Object { }
 public class AudioClip : Object { }
 
-public class AudioSource : Behaviour { public void PlayOneShot(AudioClip clip) => Console.WriteLine("Sound: " + clip?.name); }
+public class AudioSource : Behaviour { public void PlayOneShot(AudioClip clip) => Debug.Log("Sound: " + clip?.name); }
 
 public class Animator : Behaviour { public string played; public void Play(string state) => played = state; }
 
