@@ -30,6 +30,6 @@ public class GameController : Singleton<GameController>
 
 	public void Play(string name)
 	{
-		GetComponent<AudioSource>().PlayOneShot(Resources.Load<AudioClip>("Resources/Sounds/" + name));
+		GetComponent<AudioSource>().PlayOneShot(Resources.Load<AudioClip>("Sounds/" + name));
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: the members src/ calls, a scene and Engine.Step, a frame. No physics or rotation;
-// Instantiate copies no children; Resources.Load finds files beside the program.
+// Instantiate copies no children; Resources.Load finds files in Resources/ beside the program.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -171,7 +171,7 @@ public static class Resources
 {
 	public static T Load<T>(string path) where T : Object, new()
 	{
-		string folder = Path.Combine(AppContext.BaseDirectory, Path.GetDirectoryName(path)), name = Path.GetFileName(path);
+		string folder = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path)), name = Path.GetFileName(path);
 		return Directory.Exists(folder) && Directory.GetFiles(folder, name + ".*").Any() ? new T { name = name } : null;
 	}
 }
