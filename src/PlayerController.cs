@@ -35,8 +35,8 @@ public class PlayerController : MonoBehaviour
 	{
 		HP = 100;
 		
-		body = (Transform) transform.FindChild("Body") as Transform;
-		legAnimator = (Animator) body.transform.FindChild("Legs").GetComponent<Animator>();
+		body = transform.FindChild("Body");
+		legAnimator = body.transform.FindChild("Legs").GetComponent<Animator>();
 	}
 	
 	// Update is called once per frame

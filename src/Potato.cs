@@ -18,7 +18,7 @@ public class Potato : Weapon
 	
 	public override Sprite getSprite() 
 	{
-		icon = (Sprite) Resources.Load<Sprite>("Objects/ziemniak");
+		icon = Resources.Load<Sprite>("Objects/ziemniak");
 		return icon;
 	}
 	
